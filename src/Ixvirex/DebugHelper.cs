@@ -278,6 +278,20 @@ namespace Ixvirex
 
 		private static void InterlUnityLog(LogType type, Filter filter, object message)
 		{
+			if (0 == ((ushort)filter & (ushort)Filter.Unity))
+			{
+				return;
+			}
+
+			var ex = message as Exception;
+			if (LogType.Exception == type && null != ex)
+			{
+				UnityEngine.Debug.unityLogger.LogException(ex);
+			}
+			else
+			{
+				UnityEngine.Debug.unityLogger.Log(type, message);
+			}
 		}
 
 		private static void ConsoleLog(LogCategory category, LogType type, object message)
@@ -301,6 +315,7 @@ namespace Ixvirex
 
 		private static void WriteToFile(object message)
 		{
+			File.AppendAllText(Path.Combine(Application.persistentDataPath, "debug.log"), message + Environment.NewLine);
 		}
 
 		public static string EscapeSyntax(string str)

@@ -73,14 +73,17 @@ namespace Ixvirex
 
 		private static void gsLog(string message, string style)
 		{
+			System.Console.Out.WriteLine(message);
 		}
 
 		private static void gsError(string message, string style)
 		{
+			System.Console.Error.WriteLine(message);
 		}
 
 		private static void gsWarn(string message, string style)
 		{
+			System.Console.Out.WriteLine(message);
 		}
 	}
 
