@@ -1,7 +1,6 @@
 // Plays the host's part: sets the CDN addresses, asks for a texture and runs the engine's frames
 // until the loader is done.
 // Usage: dotnet run --project example -- PATH BASEURL [BASEURL...]
-using System;
 using System.Linq;
 using System.Threading;
 using Ixvirex;

@@ -9,8 +9,6 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		public string name { get; set; }
-
 		/// <summary>
 		/// Scenes are never unloaded here, so every object is already kept.
 		/// </summary>
@@ -40,7 +38,6 @@ namespace UnityEngine
 	{
 		public GameObject(string name)
 		{
-			this.name = name;
 		}
 
 		public T AddComponent<T>() where T : Component, new()
