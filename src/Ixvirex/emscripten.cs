@@ -30,9 +30,11 @@ namespace Ixvirex
 
             /// <summary>
             /// Returns a value, so this is not Conditional and every call compiles in all builds.
+            /// The runtime owns and reuses the returned buffer: copy it out with
+            /// Marshal.PtrToStringAnsi before the next call, and never free it.
             /// </summary>
             [DllImport("__Internal", EntryPoint = "emscripten_run_script_string")]
-            public static extern String run_script_string(string script);
+            public static extern IntPtr run_script_string(string script);
 
             /// <summary>
             /// millis is a delay in milliseconds before the script runs.
@@ -169,7 +171,7 @@ namespace Ixvirex
 
             [DllImport("__Internal", EntryPoint = "emscripten_idb_async_store")]
             [Conditional("ENABLE_EMSCRIPTEN_API")]
-            public static extern void idb_async_store([MarshalAs(UnmanagedType.LPStr)] string db_name, [MarshalAs(UnmanagedType.LPStr)] string file_id, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 2)] byte[] data, int num, IntPtr arg, em_arg_callback_func onstore, em_arg_callback_func onerror);
+            public static extern void idb_async_store([MarshalAs(UnmanagedType.LPStr)] string db_name, [MarshalAs(UnmanagedType.LPStr)] string file_id, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 3)] byte[] data, int num, IntPtr arg, em_arg_callback_func onstore, em_arg_callback_func onerror);
 
             [DllImport("__Internal", EntryPoint = "emscripten_idb_async_delete")]
             [Conditional("ENABLE_EMSCRIPTEN_API")]
