@@ -260,25 +260,25 @@ namespace Ixvirex
 		{
 			ValidateFilter(ref filter);
 
-			InterlUnityLog(type, filter, message);
+			InternalUnityLog(type, filter, message);
 
 			ConsoleLog(category, type, message);
 
 			// A filter of None or only Unity stops here, so file output needs a higher flag.
-			if ((ushort)filter <= (ushort)Filter.Unity)
+			if (filter <= Filter.Unity)
 			{
 				return;
 			}
 
-			if (0 != ((ushort)filter & (ushort)Filter.File))
+			if (0 != (filter & Filter.File))
 			{
 				WriteToFile(message);
 			}
 		}
 
-		private static void InterlUnityLog(LogType type, Filter filter, object message)
+		private static void InternalUnityLog(LogType type, Filter filter, object message)
 		{
-			if (0 == ((ushort)filter & (ushort)Filter.Unity))
+			if (0 == (filter & Filter.Unity))
 			{
 				return;
 			}
