@@ -289,9 +289,7 @@ namespace Ixvirex
 		{
 			Uri uri;
 			// A failed parse leaves uri null, which UriPredicator then filters out.
-			if (!Uri.TryCreate(url, UriKind.Absolute, out uri))
-			{
-			}
+			Uri.TryCreate(url, UriKind.Absolute, out uri);
 			return uri;
 		}
 
