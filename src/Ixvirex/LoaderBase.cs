@@ -82,11 +82,11 @@ namespace Ixvirex
 			{
 				// The list is detached before the loop, so a callback that registers again lands
 				// in the IsDone branch and runs at once instead of changing this loop.
-				var ones = mOnDone;
+				var callbacks = mOnDone;
 				mOnDone = null;
-				for (int cnt = 0; cnt < ones.Count; cnt++)
+				for (int cnt = 0; cnt < callbacks.Count; cnt++)
 				{
-					InvokeCallback(ones[cnt], this);
+					InvokeCallback(callbacks[cnt], this);
 				}
 			}
 		}
